@@ -1,0 +1,7 @@
+namespace AutoCAD.Extensions.UI.Converters
+{
+   public abstract class BooleanConverter
+   {
+      public bool Reverse { get; set; }
+   }
+}

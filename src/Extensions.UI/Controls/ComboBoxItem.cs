@@ -1,0 +1,45 @@
+using AutoCAD.Extensions.DatabaseServices;
+
+using System;
+using System.Windows;
+
+namespace AutoCAD.Extensions.UI.Controls
+{
+    public abstract class ComboBoxItem<T> : System.Windows.Controls.ComboBoxItem, ISelectDBObjectItem<T>
+        where T : Autodesk.AutoCAD.DatabaseServices.DBObject
+    {
+        public static readonly DependencyProperty ObjectIdProperty =
+                                DependencyProperty.Register("ObjectId", typeof(ObjectId<T>),
+                                    typeof(ComboBoxItem<T>), new PropertyMetadata(ObjectId<T>.Null, ObjectIdChanged));
+
+        protected ISelectedDbObject<T> selectedDBObject;
+
+        public ComboBoxItem(ObjectId<T> objectId, ISelectedDbObject<T> selectedDBObject)
+        {
+            this.selectedDBObject = selectedDBObject;
+            UpdateFromObjectId(objectId);
+        }
+
+        protected static void UpdateMetadata(Type type)
+        {
+            FrameworkElement.DefaultStyleKeyProperty.OverrideMetadata(type,
+                           new FrameworkPropertyMetadata(type));
+        }
+
+        public ObjectId<T> ObjectId
+        {
+            get => (ObjectId<T>)GetValue(ObjectIdProperty);
+            set => SetValue(ObjectIdProperty, value);
+        }
+
+        private static void ObjectIdChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            ((ComboBoxItem<T>)d).UpdateFromObjectId((ObjectId<T>)e.NewValue);
+        }
+
+        protected void UpdateFromObjectId(ObjectId<T> objectId)
+        {
+            selectedDBObject.UpdateFromObjectId(objectId);
+        }
+    }
+}
