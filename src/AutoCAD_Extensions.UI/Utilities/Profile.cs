@@ -2,7 +2,6 @@ using System.IO;
 using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.ApplicationServices.Core;
 using Autodesk.AutoCAD.DatabaseServices;
-using Autodesk.AutoCAD.GraphicsSystem;
 
 namespace AutoCAD.Extensions.UI.Runtime
 {
