@@ -104,7 +104,6 @@ namespace AutoCAD.Extensions.UI.Runtime
             {
                Title = attribute.GetText(),
                Content = attribute.GetToolTip(),
-               Command = command,
                HelpSource = attribute.GetHelpSource(_addin),
             },
             LargeImage = (dark ? attribute.GetLargeImageDark(logger) : null) ?? attribute.GetLargeImage(logger),

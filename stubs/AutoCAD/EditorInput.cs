@@ -83,12 +83,22 @@ namespace Autodesk.AutoCAD.EditorInput
       }
 
       /// <summary>
+      /// Reads the user's answer, and echoes it as a console shows what is typed.
+      /// </summary>
+      private string? ReadLine()
+      {
+         var line = Console.In.ReadLine();
+         Console.Out.WriteLine(line);
+         return line;
+      }
+
+      /// <summary>
       /// Asks for a text: the next line of input; the end of input cancels.
       /// </summary>
       public PromptResult GetString(string message)
       {
          WriteMessage(message);
-         var line = Console.In.ReadLine();
+         var line = ReadLine();
          return new PromptResult(line == null ? PromptStatus.Cancel : PromptStatus.OK, line);
       }
 
@@ -101,7 +111,7 @@ namespace Autodesk.AutoCAD.EditorInput
          while (true)
          {
             WriteMessage(options.Message + (options.Keywords.Count > 0 ? " [" + string.Join("/", options.Keywords) + "]: " : ": "));
-            var line = Console.In.ReadLine()?.Trim();
+            var line = ReadLine()?.Trim();
             if (string.IsNullOrEmpty(line))
                return new PromptEntityResult(PromptStatus.Cancel, ObjectId.Null, null);
 

@@ -80,8 +80,6 @@ namespace Autodesk.Windows
 
       public object? Content { get; set; }
 
-      public string? Command { get; set; }
-
       public Uri? HelpSource { get; set; }
    }
 }
