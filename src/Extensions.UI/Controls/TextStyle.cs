@@ -42,9 +42,9 @@ namespace AutoCAD.Extensions.UI.Controls
             {
                 TransactionHelper.Wrap(ta =>
                 {
-                    using (var layer = textStyleId.GetObject(ta, OpenMode.ForRead))
+                    using (var textStyle = textStyleId.GetObject(ta, OpenMode.ForRead))
                     {
-                        TextStyleName = layer.Name;
+                        TextStyleName = textStyle.Name;
                     }
                 });
             }
