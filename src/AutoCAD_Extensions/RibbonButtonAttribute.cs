@@ -113,8 +113,7 @@ namespace AutoCAD.Extensions.UI.Runtime
             }
             else
             {
-               var image = new BitmapImage(new Uri(imageUri));
-               return image;
+               return new BitmapImage(new Uri(imageUri));
             }
          }
          catch (System.IO.IOException)
