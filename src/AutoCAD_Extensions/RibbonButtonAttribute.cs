@@ -103,7 +103,7 @@ namespace AutoCAD.Extensions.UI.Runtime
       private ImageSource? GetImage(string imageUri, bool dark, Size size, ILogger logger)
       {
          if (dark)
-            imageUri = DarkImageRegex.Replace(imageUri, @"_dark$&");
+            imageUri = DarkImageRegex.Replace(imageUri, DarkSuffix + "$&");
 
          try
          {
