@@ -21,7 +21,7 @@ namespace AutoCAD.Extensions.UI.Dialogs
          lb_entities = entities;
          Initialized += (s, e) =>
          {
-            ((ListWindow<T>)s).lb_entities.SelectionChanged += ListBox_SelectionChanged;
+            lb_entities.SelectionChanged += ListBox_SelectionChanged;
             Content = lb_entities;
          };
          Width = 300;

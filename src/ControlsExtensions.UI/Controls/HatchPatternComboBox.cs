@@ -9,7 +9,7 @@ namespace AutoCAD.Extensions.UI.Controls
     {
         public HatchPatternComboBox()
         {
-            Initialized += (s, e) => ((HatchPatternComboBox)s!).UpdateItemsSource();
+            Initialized += (s, e) => UpdateItemsSource();
         }
 
         private void UpdateItemsSource()
@@ -22,7 +22,7 @@ namespace AutoCAD.Extensions.UI.Controls
     {
         public HatchPatternListBox()
         {
-            Initialized += (s, e) => ((HatchPatternListBox)s!).UpdateItemsSource();
+            Initialized += (s, e) => UpdateItemsSource();
         }
 
         private void UpdateItemsSource()

@@ -25,7 +25,7 @@ namespace AutoCAD.Extensions.UI.Controls
         public ComboBox(ISelectDBObject<T> selectDBObject)
         {
             _selectDBObject = selectDBObject;
-            Initialized += (s, e) => ((ComboBox<T>)s!).updateItemsSource();
+            Initialized += (s, e) => updateItemsSource();
         }
 
         protected void updateItemsSource()

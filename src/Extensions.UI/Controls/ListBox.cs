@@ -16,7 +16,7 @@ namespace AutoCAD.Extensions.UI.Controls
         public ListBox(ISelectDBObject<T> selectDBObject)
         {
             _selectDBObject = selectDBObject;
-            Initialized += (s, e) => ((ListBox<T>)s!).updateItemsSource();
+            Initialized += (s, e) => updateItemsSource();
         }
 
         protected void updateItemsSource()
